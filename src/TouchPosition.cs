@@ -1,0 +1,16 @@
+/* Touch position enum */
+public enum TouchPosition {
+
+	Top,
+	Middle,
+	Bottom,
+	
+	TopLeft,
+	TopRight,
+
+	MiddleLeft,
+	MiddleRight,
+
+	BottomLeft,
+	BottomRight	
+}
