@@ -56,9 +56,6 @@ public class Wander : MonoBehaviour
                 if (distance > 0.5f) {
                     animation.Play("Allosaurus_Run");
 
-        			CharacterController controller = GetComponent<CharacterController> ();
-
-
         			// player chase
         			var lookPos = target.transform.position - transform.position;
         			// LookRotation uses the negated offset, and Move drives along -forward, so
