@@ -61,8 +61,6 @@ public class Wander : MonoBehaviour
         			// LookRotation uses the negated offset, and Move drives along -forward, so
         			// this model faces and walks backwards along its local forward axis.
         			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(-lookPos), Time.deltaTime * 5f);
-        			var distanceToTarget = lookPos.sqrMagnitude;
-        		
         			
         			lookPos = lookPos.normalized * moveSpeed;
         			// Gravity is only subtracted from the velocity each frame, not accumulated, so
